@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AxOLEPRNLib;
 
 namespace AxOLEPRNLib.Example
 {
