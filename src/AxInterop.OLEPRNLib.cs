@@ -28,7 +28,7 @@ namespace AxOLEPRNLib
         {
             // ocx stays null until AttachInterfaces succeeds, which happens only after the control
             // handle is created, so calling before that throws instead of a null reference.
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("OpenPrintersFolder", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -37,7 +37,7 @@ namespace AxOLEPRNLib
         
         public virtual void InstallPrinter(string pbstrUncName, string pbstrUrl)
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("InstallPrinter", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -77,7 +77,7 @@ namespace AxOLEPRNLib
             {
                 // A failed cast is swallowed and leaves ocx null, so the public methods then throw
                 // InvalidActiveXStateException.
-                this.ocx = ((OLEPRNLib.IOleInstall)(this.GetOcx()));
+                this.ocx = (OLEPRNLib.IOleInstall)this.GetOcx();
             }
             catch (System.Exception )
             {
@@ -88,7 +88,7 @@ namespace AxOLEPRNLib
         {
             // Handlers run only if at least one is subscribed, and they run on whatever thread the
             // control calls back on.
-            if ((this.InstallError != null))
+            if (this.InstallError != null)
             {
                 this.InstallError(sender, e);
             }
@@ -96,7 +96,7 @@ namespace AxOLEPRNLib
         
         internal void RaiseOnOnProgress(object sender, _InstallEvent_OnProgressEvent e)
         {
-            if ((this.OnProgress != null))
+            if (this.OnProgress != null)
             {
                 this.OnProgress(sender, e);
             }
